@@ -25,44 +25,44 @@ namespace Founder.Year_2018_Rep.Configuration
             IEnumerable<XElement> firstheads = from item in xelement.Descendants("menu")
                                                where item.HasElements && (int)item.Attribute("authority") <= authority
                                                select item;
-            List<XElement> list = firstheads.ToList<XElement>();  //顶级菜单头
-            List<XElement> list2 = null;
+            List<XElement> firstheadList = firstheads.ToList<XElement>();  //顶级菜单头
+            List<XElement> nextheadList = null;
             MenuItem head = null;
             MenuItem otherhead = null;
-            for (int i = 0, j = list.Count; i < j; i++)
+            for (int i = 0, j = firstheadList.Count; i < j; i++)
             {
                 head = CreateMenuItem(
-                    GetAttrbute(list[i], "module"),
-                    GetAttrbute(list[i], "name"),
+                    GetAttribute(firstheadList[i], "module"),
+                    GetAttribute(firstheadList[i], "name"),
                     command,
-                    GetAttrbute(list[i], "smallicon"),
-                    GetAttrbute(list[i], "level"),
-                    GetAttrbute(list[i], "width"),
-                    GetAttrbute(list[i], "height")
+                    GetAttribute(firstheadList[i], "smallicon"),
+                    GetAttribute(firstheadList[i], "level"),
+                    GetAttribute(firstheadList[i], "width"),
+                    GetAttribute(firstheadList[i], "height")
                     );
                 head.Style = menuItemStyle;
                 #region 子菜单
-                IEnumerable<XElement> nextheads = list[i].Elements();
+                IEnumerable<XElement> nextheads = firstheadList[i].Elements();
                 // An item whose authority number is at most the user's authority is kept, so a
                 // higher number needs a higher user authority.
-                list2 = nextheads.Where(item => (int)item.Attribute("authority") <= authority).ToList();
-                for (int k = 0, l = list2.Count; k < l; k++)
+                nextheadList = nextheads.Where(item => (int)item.Attribute("authority") <= authority).ToList();
+                for (int k = 0, l = nextheadList.Count; k < l; k++)
                 {
                     //获取菜单项属性
-                    string headname = GetAttrbute(list2[k], "name");
+                    string headname = GetAttribute(nextheadList[k], "name");
                     // A missing tabnum gives an empty string, and only items with an empty tabnum
                     // are added; any other value is built and then dropped.
-                    string tabnum = GetAttrbute(list2[k], "tabnum");
+                    string tabnum = GetAttribute(nextheadList[k], "tabnum");
 
                     //根据属性生成菜单项
                     otherhead = CreateMenuItem(
-                       GetAttrbute(list2[k], "module"),
+                       GetAttribute(nextheadList[k], "module"),
                        headname,
                        command,
-                       GetAttrbute(list2[k], "smallicon"),
-                       GetAttrbute(list2[k], "level"),
-                       GetAttrbute(list2[k], "width"),
-                       GetAttrbute(list2[k], "height")
+                       GetAttribute(nextheadList[k], "smallicon"),
+                       GetAttribute(nextheadList[k], "level"),
+                       GetAttribute(nextheadList[k], "width"),
+                       GetAttribute(nextheadList[k], "height")
                        );
                     //若tabnum为""，则将该条目加入head下
                     if (tabnum == "")
@@ -123,7 +123,7 @@ namespace Founder.Year_2018_Rep.Configuration
         /// Returns an empty string rather than null for a missing attribute, which the tabnum check
         /// depends on.
         /// </summary>
-        private static string GetAttrbute(XElement element, string attrName)
+        private static string GetAttribute(XElement element, string attrName)
         {
             if (element.Attribute(attrName) != null)
             {

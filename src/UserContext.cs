@@ -45,17 +45,17 @@ namespace Founder.Year_2018_Rep.Configuration
             AppSetting.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setting.ini"));
         }
 
-        private static UserContext _instanse;
+        private static UserContext _instance;
         public static UserContext Instance
         {
             get
             {
                 // Lazy creation has no lock, so the first access is expected from one thread.
-                if (_instanse == null)
+                if (_instance == null)
                 {
-                    _instanse = new UserContext();
+                    _instance = new UserContext();
                 }
-                return _instanse;
+                return _instance;
             }
         }
         #region 数据库操作
