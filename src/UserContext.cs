@@ -292,7 +292,7 @@ namespace Founder.Year_2018_Rep.Configuration
         }
 
         /// <summary>
-        /// Never assigned in the shown code, so it always reads false.
+        /// Never assigned, so it always reads false.
         /// </summary>
         bool _IsJ3J4J5Only;//金额只能为J3 J4 J5
         public bool IsJ3J4J5Only
