@@ -25,7 +25,7 @@ namespace Founder.Year_2018_Rep.Configuration
             IEnumerable<XElement> firstheads = from item in xelement.Descendants("menu")
                                                where item.HasElements && (int)item.Attribute("authority") <= authority
                                                select item;
-            List<XElement> firstheadList = firstheads.ToList<XElement>();  //顶级菜单头
+            List<XElement> firstheadList = firstheads.ToList();  //顶级菜单头
             List<XElement> nextheadList = null;
             MenuItem head = null;
             MenuItem otherhead = null;
@@ -139,8 +139,7 @@ namespace Founder.Year_2018_Rep.Configuration
         private static MenuItem CreateMenuItem(string module, string name, ICommand cmdModuleCommand, string iconPath, string level, string width, string height)
         {
             // An empty or invalid module string fails as a FrameworkElement Name and throws.
-            MenuItem item = new MenuItem() { Name = module.Trim(), Command = cmdModuleCommand, CommandParameter = module, Header = name };
-            return item;
+            return new MenuItem() { Name = module.Trim(), Command = cmdModuleCommand, CommandParameter = module, Header = name };
         }
     }
 }

@@ -109,8 +109,7 @@ namespace Founder.Year_2018_Rep.Configuration
         {
             get
             {
-                string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileData", CurrentYear.ToString());
-                return path;
+                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileData", CurrentYear.ToString());
             }
         }
         /// <summary>
